@@ -59,9 +59,8 @@ public static class Scene
         for (int i = 1; i <= 3; i++)
             Prop("potato" + i, "Potato");
 
-        Mission1 phone = Npc<Mission1>(control, 0, true, 1, "Lost phone", "Find the phone somewhere in the house.",
-            "I lost my phone! Could you find it for me?", "My phone! Thank you.");
-        phone.dropposition = new Vector3(1, 1, 0);
+        Npc<Mission1>(control, 0, true, 1, "Lost phone", "Find the phone somewhere in the house.",
+            "I lost my phone! Could you find it for me?", "My phone! Thank you.").dropposition = new Vector3(1, 1, 0);
         Npc<Mission2>(control, 1, false, 7, "Toilet paper", "Bring a roll of toilet paper.",
             "We ran out of toilet paper. Bring me a roll!", "Phew, just in time.").dropposition = new Vector3(2, 1, 0);
         Npc<Mission3>(control, 2, true, 0, "Cola", "Fetch a can of cola.",
