@@ -24,8 +24,7 @@ public class Mission : MonoBehaviour {
 	void Start () {
         completed = false;
         player = GameObject.Find("Player").GetComponent<Player>();
-        // Missions without an NPC leave aicontrol null, which MissionControl dereferences on
-        // completion.
+        // Missions without an NPC leave aicontrol null; MissionControl then has no mark to hide.
         if (ai != null)
         {
             aicontrol = ai.GetComponent<AIcontrol>();

@@ -125,7 +125,8 @@ public class MissionControl : MonoBehaviour {
             if (stateval)
             {
                 int thatid = missions[val].id;
-                missions[thatid].aicontrol.disableHuutomerkki(); 
+                if (missions[thatid].aicontrol != null)
+                    missions[thatid].aicontrol.disableHuutomerkki(); 
                 removeFromNotCompleted(thatid);
                 completeMission(thatid,i);
                 completed++;

@@ -19,6 +19,7 @@ public class NoticeBox : MonoBehaviour {
     public GUISkin noticeBoxSkin;
     private float heightMultiplier;
     bool fading;
+    int messageCount;
 	// Use this for initialization
 	void Start () {
         mouselookx = GameObject.Find("Player").GetComponent<MouseLook>();
@@ -56,12 +57,12 @@ public class NoticeBox : MonoBehaviour {
     
     IEnumerator removeText(int fadetime)
     {
-        string oldtext = text;
+        int oldcount = messageCount;
         fading = true;
         yield return new WaitForSeconds(fadetime);
         // Hides only if no newer message arrived during the wait, so an old timer never removes a
         // fresh message.
-        if(oldtext == text)
+        if(oldcount == messageCount)
             enabled = false;
         fading = false;
     }
@@ -70,6 +71,7 @@ public class NoticeBox : MonoBehaviour {
         // Runs first so a pending Space-message gives control back before it is replaced.
         disableText();
         text = newtext;
+        messageCount++;
         buttonToContinue = pressButton;
         heightMultiplier = extraheight;
         if (pressButton)

@@ -54,8 +54,10 @@ public class Pause : MonoBehaviour {
         else
         {
             Time.timeScale = 1;
-            mouselookx.enabled = true;
-            mouselooky.enabled = true;
+            // Mouse look stays off while a notice waiting for Space has frozen the controls.
+            bool canLook = player.GetComponent<CharacterMotor>().canControl;
+            mouselookx.enabled = canLook;
+            mouselooky.enabled = canLook;
         }
         // Tells MissionControl so it stops drawing its panel behind the menu.
         missioncontrol.changePause(paused);

@@ -153,6 +153,19 @@ public class JobTests
     }
 
     [Fact]
+    public void AMissionWithoutAnNpcStillCompletes()
+    {
+        Mission7 trash = Get<Mission7>("npc7");
+        trash.ai = null;
+        trash.aicontrol = null;
+        Play("Space");
+        Get<MissionControl>("__GameMaster").startMission(6);
+        Play("", "touch moppi trash1", "touch moppi trash2", "");
+        Assert.True(Shows("Missions: 1/8") && Shows("Spotless!"));
+        Assert.Equal(1, Get<Player>("Player").money);
+    }
+
+    [Fact]
     public void TheEighthMissionShowsTheAllMissionsMessage()
     {
         Play("Space", "touch Player npc1", "touch Player smartphone", "touch Player npc1",
