@@ -87,7 +87,7 @@ public class Pause : MonoBehaviour {
             }
             if (GUI.Button(new Rect(Screen.width * 0.38f, Screen.height * 0.68f, Screen.width * 0.15f, Screen.height * 0.1f), "Exit Game"))
             {
-                // Unpauses first so timeScale is back at 1 and the cursor is shown before scene 0
+                // Unpauses first so timeScale is back at 1 and the cursor is hidden before scene 0
                 // loads.
                 changePause();
                 Application.LoadLevel(0);
