@@ -80,12 +80,12 @@ public class MissionControl : MonoBehaviour {
     {
         while (true)
         {
-            int helper = Random.Range(0, notCompleted.Length - 1);
-            if (notCompleted[helper] != -1)
+            int position = Random.Range(0, notCompleted.Length - 1);
+            if (notCompleted[position] != -1)
             {
-                // Passes the array position, not notCompleted[helper], so the chosen index only
+                // Passes the array position, not notCompleted[position], so the chosen index only
                 // matches the id when the two line up.
-                startMission(helper);
+                startMission(position);
                 break;
             }
         }
@@ -115,14 +115,12 @@ public class MissionControl : MonoBehaviour {
     /// </summary>
     void checkCompletion()
     {
-        bool stateval;
         for (int i = 0; i < enabledMissions.Length; i++)
         {
             int val = enabledMissions[i];
             if (val == -1)
                 continue;
-            stateval = missions[val].checkMissionComplete();
-            if (stateval)
+            if (missions[val].checkMissionComplete())
             {
                 int thatid = missions[val].id;
                 if (missions[thatid].aicontrol != null)
