@@ -8,7 +8,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test for each job of ../shared/JOBS.md, then the rules they rest on, each on the scene of
+/// One test for each job of the game, then the rules they rest on, each on the scene of
 /// the start (example/), loaded afresh and played with its input lines.
 /// </summary>
 public class JobTests
